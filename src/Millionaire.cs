@@ -97,8 +97,8 @@ public class Millionaire : MonoBehaviour {
       labelStyle.normal.textColor = Color.yellow;
     }
     else {
-      // The tick flag is cleared only in Start, so the tick clip starts at most once per scene
-      // load.
+      // The tick flag is cleared with each new question, so the tick clip starts at most once per
+      // question.
       playTick();
       labelStyle.normal.textColor = Color.red;
     }
@@ -228,8 +228,10 @@ public class Millionaire : MonoBehaviour {
     if ((nomorCurrentSoal + 1) > 15) {
       Admob.bannerView.Hide();
       Application.LoadLevel("game over");
+      return;
     }
     isPaused = false;
+    isTickSoundPlay = false;
     timer = 31;
     enableClick(true);
     int panjangArraySoal = daftarSoal.selectedSoal.daftarSemuaSoal[nomorCurrentSoal].soal.Length;

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AskAudiencePanel : MonoBehaviour {
+  public enum AskAudienceState { disappear, appear }
+  public static AskAudienceState askAudienceState;
+  public static int levelSoal;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PhoneFriendPanel : MonoBehaviour {
+  public enum PhoneFriendState { disappear, appear }
+  public static PhoneFriendState phoneFriendState;
+}

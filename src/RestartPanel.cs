@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class RestartPanel : MonoBehaviour {
+  public enum RestartState { disappear, appear }
+  public static RestartState restartState;
+  public static bool isTimesUp;
+}

@@ -1,0 +1,99 @@
+// Stands in for the Unity player that runs a built game: it loads a scene by name and runs its
+// frames, calling each script's messages as the engine does.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine {
+  public class Player {
+    /// <summary>
+    /// The scenes that can be loaded, each the builder of its objects; asking for any other ends the
+    /// run.
+    /// </summary>
+    public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
+    public static List<GameObject> objects = new List<GameObject>();
+    public static bool ended;
+    private static List<KeyValuePair<IEnumerator, float>> coroutines = new List<KeyValuePair<IEnumerator, float>>();
+
+    /// <summary>
+    /// Throws the loaded scene's objects and coroutines away and builds the named one; static fields
+    /// keep their values.
+    /// </summary>
+    public static void load(string scene) {
+      objects.Clear();
+      coroutines.Clear();
+      Application.loadedLevelName = scene;
+      scenes[scene]();
+    }
+
+    /// <summary>
+    /// One frame: Start once on each new script, Update, the coroutines that were waiting before
+    /// Update and are due, and OnGUI twice, a layout and a repaint pass. Input lasts one frame, and
+    /// a scene asked for loads at the end.
+    /// </summary>
+    public static void frame() {
+      Time.time += Time.deltaTime;
+      List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+      foreach (GameObject g in objects) {
+        foreach (Component c in g.components) {
+          if (c is MonoBehaviour) {
+            scripts.Add((MonoBehaviour)c);
+          }
+        }
+      }
+      foreach (MonoBehaviour s in scripts) {
+        if (!s.started) {
+          s.started = true;
+          send(s, "Start");
+        }
+      }
+      KeyValuePair<IEnumerator, float>[] waiting = coroutines.ToArray();
+      foreach (MonoBehaviour s in scripts) {
+        send(s, "Update");
+      }
+      foreach (KeyValuePair<IEnumerator, float> c in waiting) {
+        if (Time.time >= c.Value) {
+          coroutines.Remove(c);
+          resume(c.Key);
+        }
+      }
+      for (int pass = 0; pass < 2; pass++) {
+        GUI.drawn.Clear();
+        foreach (MonoBehaviour s in scripts) {
+          send(s, "OnGUI");
+        }
+      }
+      Input.mouseUp = false;
+      Input.keyDown = KeyCode.None;
+      Input.mousePosition = new Vector3();
+      string level = Application.levelToLoad;
+      Application.levelToLoad = null;
+      if (level != null && scenes.ContainsKey(level)) {
+        load(level);
+      }
+      else if (level != null) {
+        Console.WriteLine("scene: " + level);
+        ended = true;
+      }
+    }
+
+    /// <summary>
+    /// Runs a coroutine to its next yield; a WaitForSeconds puts it back for that much game time, and
+    /// zero means the next frame.
+    /// </summary>
+    internal static void resume(IEnumerator routine) {
+      if (routine.MoveNext()) {
+        WaitForSeconds wait = routine.Current as WaitForSeconds;
+        coroutines.Add(new KeyValuePair<IEnumerator, float>(routine, Time.time + (wait == null ? 0 : wait.seconds)));
+      }
+    }
+
+    private static void send(MonoBehaviour script, string message) {
+      MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+      if (method != null) {
+        method.Invoke(script, null);
+      }
+    }
+  }
+}
