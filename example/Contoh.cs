@@ -41,14 +41,19 @@ public class Contoh {
     }
     foreach (char huruf in "ABCD") {
       new GameObject("jawab_" + huruf).AddComponent<BoxCollider2D>();
-      new GameObject("lock_" + huruf).AddComponent<SpriteRenderer>().enabled = false;
-      new GameObject("correct_" + huruf).AddComponent<SpriteRenderer>().enabled = false;
+      new GameObject("lock_" + huruf).AddComponent<SpriteRenderer>();
+      new GameObject("correct_" + huruf).AddComponent<SpriteRenderer>();
     }
     foreach (string bantuan in new string[] { "fifty", "phones", "audience" }) {
       new GameObject("bantuan_" + bantuan).AddComponent<PolygonCollider2D>();
       new GameObject("disable_" + bantuan).AddComponent<SpriteRenderer>();
     }
     new GameObject("pass_button").AddComponent<BoxCollider2D>();
+    new GameObject("PhoneFriendPanel").AddComponent<PhoneFriendPanel>();
+    new GameObject("AskAudiencePanel").AddComponent<AskAudiencePanel>();
+    new GameObject("PassPanel").AddComponent<PassPanel>();
+    new GameObject("ExitPanel").AddComponent<ExitPanel>();
+    new GameObject("RestartPanel").AddComponent<RestartPanel>();
   }
 
   /// <summary>
@@ -58,14 +63,14 @@ public class Contoh {
   public static void perintah(string baris) {
     string[] kata = baris.Trim().Split(' ', 2);
     if (kata[0] == "click") {
+      foreach (var gambar in GUI.drawn) {
+        if (gambar.seen == "button " + kata[1]) {
+          Input.mousePosition = new Vector3((gambar.rect.x + gambar.rect.width / 2) * GUI.matrix.m00, (gambar.rect.y + gambar.rect.height / 2) * GUI.matrix.m11);
+        }
+      }
       GameObject target = GameObject.Find(kata[1]);
       if (target != null) {
-        Input.mousePosition = new Vector3(target.point.x, target.point.y);
-      }
-      foreach (var gambar in GUI.drawn) {
-        if (target == null && gambar.Value == "button " + kata[1]) {
-          Input.mousePosition = new Vector3((gambar.Key.x + gambar.Key.width / 2) * GUI.matrix.m00, (gambar.Key.y + gambar.Key.height / 2) * GUI.matrix.m11);
-        }
+        Input.mousePosition = target.point;
       }
       Input.mouseUp = true;
       Player.frame();
@@ -87,7 +92,7 @@ public class Contoh {
   /// </summary>
   static void tampilkan() {
     foreach (var gambar in GUI.drawn) {
-      Console.WriteLine("  " + gambar.Value);
+      Console.WriteLine("  " + gambar.seen);
     }
     string tanda = "  marks:";
     foreach (GameObject g in Player.objects) {

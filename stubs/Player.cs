@@ -7,19 +7,13 @@ using System.Reflection;
 
 namespace UnityEngine {
   public class Player {
-    /// <summary>
-    /// The scenes that can be loaded, each the builder of its objects; asking for any other ends the
-    /// run.
-    /// </summary>
+    // The scenes that can be loaded, each the builder of its objects; asking for another ends the run.
     public static Dictionary<string, Action> scenes = new Dictionary<string, Action>();
     public static List<GameObject> objects = new List<GameObject>();
     public static bool ended;
-    private static List<KeyValuePair<IEnumerator, float>> coroutines = new List<KeyValuePair<IEnumerator, float>>();
+    private static List<(IEnumerator routine, float at)> coroutines = new List<(IEnumerator, float)>();
 
-    /// <summary>
-    /// Throws the loaded scene's objects and coroutines away and builds the named one; static fields
-    /// keep their values.
-    /// </summary>
+    // Static fields keep their values across loads.
     public static void load(string scene) {
       objects.Clear();
       coroutines.Clear();
@@ -27,11 +21,9 @@ namespace UnityEngine {
       scenes[scene]();
     }
 
-    /// <summary>
-    /// One frame: Start once on each new script, Update, the coroutines that were waiting before
-    /// Update and are due, and OnGUI twice, a layout and a repaint pass. Input lasts one frame, and
-    /// a scene asked for loads at the end.
-    /// </summary>
+    // One frame: Start once on each new script, Update, the due coroutines that were waiting before
+    // Update, and OnGUI twice, a layout and a repaint pass. Input lasts one frame; a scene asked for
+    // loads at the end.
     public static void frame() {
       Time.time += Time.deltaTime;
       List<MonoBehaviour> scripts = new List<MonoBehaviour>();
@@ -48,14 +40,14 @@ namespace UnityEngine {
           send(s, "Start");
         }
       }
-      KeyValuePair<IEnumerator, float>[] waiting = coroutines.ToArray();
+      var waiting = coroutines.ToArray();
       foreach (MonoBehaviour s in scripts) {
         send(s, "Update");
       }
-      foreach (KeyValuePair<IEnumerator, float> c in waiting) {
-        if (Time.time >= c.Value) {
+      foreach (var c in waiting) {
+        if (Time.time >= c.at) {
           coroutines.Remove(c);
-          resume(c.Key);
+          resume(c.routine);
         }
       }
       for (int pass = 0; pass < 2; pass++) {
@@ -78,14 +70,11 @@ namespace UnityEngine {
       }
     }
 
-    /// <summary>
-    /// Runs a coroutine to its next yield; a WaitForSeconds puts it back for that much game time, and
-    /// zero means the next frame.
-    /// </summary>
+    // Runs a coroutine to its next yield; WaitForSeconds(0) resumes it the next frame.
     internal static void resume(IEnumerator routine) {
       if (routine.MoveNext()) {
         WaitForSeconds wait = routine.Current as WaitForSeconds;
-        coroutines.Add(new KeyValuePair<IEnumerator, float>(routine, Time.time + (wait == null ? 0 : wait.seconds)));
+        coroutines.Add((routine, Time.time + (wait == null ? 0 : wait.seconds)));
       }
     }
 

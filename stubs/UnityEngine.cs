@@ -49,9 +49,7 @@ namespace UnityEngine {
     }
   }
 
-  /// <summary>
-  /// A colour is known here by its name alone, which is what the example prints.
-  /// </summary>
+  // A colour is known here by its name alone, which the example prints.
   public struct Color {
     private string name;
     public static readonly Color yellow = new Color { name = "yellow" }, red = new Color { name = "red" },
@@ -80,21 +78,16 @@ namespace UnityEngine {
 
   public class GUI {
     public static Matrix4x4 matrix = Matrix4x4.Scale(new Vector3(1, 1, 1));
-    /// <summary>
-    /// What the current OnGUI pass has drawn: each label as its colour and text, each button as
-    /// "button" and its text.
-    /// </summary>
-    public static List<KeyValuePair<Rect, string>> drawn = new List<KeyValuePair<Rect, string>>();
+    // What the last OnGUI pass drew: a label as its colour and text, a button as "button" and text.
+    public static List<(Rect rect, string seen)> drawn = new List<(Rect, string)>();
 
     public static void Label(Rect position, string text, GUIStyle style = null) {
-      drawn.Add(new KeyValuePair<Rect, string>(position, (style == null ? Color.white : style.normal.textColor) + " " + text));
+      drawn.Add((position, (style == null ? Color.white : style.normal.textColor) + " " + text));
     }
 
-    /// <summary>
-    /// True once for a click that lands inside the rect, with the pointer taken into GUI space.
-    /// </summary>
+    // True once for a click inside the rect, the pointer taken into GUI space.
     public static bool Button(Rect position, string text) {
-      drawn.Add(new KeyValuePair<Rect, string>(position, "button " + text));
+      drawn.Add((position, "button " + text));
       float x = Input.mousePosition.x / matrix.m00, y = Input.mousePosition.y / matrix.m11;
       if (Input.mouseUp && x >= position.x && x < position.x + position.width && y >= position.y && y < position.y + position.height) {
         Input.mouseUp = false;
@@ -109,9 +102,7 @@ namespace UnityEngine {
   }
 
   public class Time {
-    /// <summary>
-    /// A fixed step of 1/32 second, exact in binary, so timers reach whole seconds exactly.
-    /// </summary>
+    // A fixed step, exact in binary, so timers reach whole seconds exactly.
     public static float deltaTime = 1f / 32, time;
   }
 
@@ -135,6 +126,11 @@ namespace UnityEngine {
 
     public static void LoadLevel(string name) {
       levelToLoad = name;
+    }
+
+    public static void Quit() {
+      System.Console.WriteLine("quit");
+      Player.ended = true;
     }
   }
 
@@ -163,15 +159,13 @@ namespace UnityEngine {
 
   public class GameObject {
     public string name;
-    /// <summary>
-    /// Each object stands at a point of its own, below and right of every GUI rect.
-    /// </summary>
-    internal Vector2 point;
+    // Each object stands at a point of its own, away from every GUI rect.
+    internal Vector3 point;
     internal List<Component> components = new List<Component>();
 
     public GameObject(string name) {
       this.name = name;
-      point = new Vector2(2000 + 10 * Player.objects.Count, 2000);
+      point = new Vector3(2000 + 10 * Player.objects.Count, 2000);
       Player.objects.Add(this);
     }
 
@@ -215,9 +209,7 @@ namespace UnityEngine {
   }
 
   public class Physics2D {
-    /// <summary>
-    /// Hits the enabled collider of the object standing at the origin.
-    /// </summary>
+    // Hits the enabled collider of the object standing at the origin.
     public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) {
       RaycastHit2D hit = new RaycastHit2D();
       foreach (GameObject g in Player.objects) {
@@ -264,9 +256,7 @@ namespace UnityEngine {
   }
 
   public class Resources {
-    /// <summary>
-    /// Reads path + ".json" from the Resources folder beside the program.
-    /// </summary>
+    // Reads path + ".json" from the Resources folder beside the program.
     public static T Load<T>(string path) where T : TextAsset, new() {
       return new T { text = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "Resources", path + ".json")) };
     }

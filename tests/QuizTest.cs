@@ -4,10 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>
-/// Plays rounds through the example's scene and the stand-in player, reading what the example
-/// prints: sounds, banner and scene lines, and the screen's labels and marks, each line trimmed.
-/// </summary>
+// Plays rounds through the example's scene and the stand-in player, reading the lines it prints.
 public class QuizTest {
   static string[] keluaran(Action aksi) {
     StringWriter tulisan = new StringWriter();
@@ -26,6 +23,10 @@ public class QuizTest {
 
   static string benar() {
     return "click jawab_" + Millionaire.jawabanBenar;
+  }
+
+  static string salah() {
+    return "click jawab_" + (Millionaire.jawabanBenar == "A" ? "B" : "A");
   }
 
   static void tanpaSuara(string[] layar) {
@@ -69,7 +70,7 @@ public class QuizTest {
   public void wrongAnswerShowsRightChoiceAndStopsTheRound() {
     mulai();
     string huruf = Millionaire.jawabanBenar;
-    string[] layar = jalan("click jawab_" + (huruf == "A" ? "B" : "A"), "wait 1");
+    string[] layar = jalan(salah(), "wait 1");
     Assert.Contains("sound: audioJawabanSalah", layar);
     Assert.Contains(layar, baris => baris.StartsWith("marks:") && baris.Contains("correct_" + huruf));
     Assert.Equal(RestartPanel.RestartState.appear, RestartPanel.restartState);
@@ -119,5 +120,62 @@ public class QuizTest {
     }
     Assert.Contains("banner hidden", layar);
     Assert.Contains("scene: game over", layar);
+  }
+
+  [Fact]
+  public void phoneAndAudienceShowTheirAnswersUntilThePlayerAnswers() {
+    mulai();
+    string teman = "white Your friend says: " + Millionaire.jawabanBenar + " (" + Millionaire.jawabanBenarIsi + ")";
+    Assert.Contains(teman, jalan("click bantuan_phones", "wait 0.1"));
+    Assert.DoesNotContain(teman, jalan(benar()));
+    jalan("wait 2");
+    string[] suara = jalan("click bantuan_audience", "wait 0.1").Where(baris => baris.EndsWith("%")).ToArray();
+    Assert.Equal(100, suara.Sum(baris => int.Parse(baris.Split(' ')[2].TrimEnd('%'))));
+    Assert.Equal(suara, jalan("wait 1").Where(baris => baris.EndsWith("%")));
+    Assert.DoesNotContain(jalan(benar()), baris => baris.EndsWith("%"));
+  }
+
+  [Theory]
+  [InlineData(1, 60, 80)]
+  [InlineData(2, 40, 60)]
+  [InlineData(3, 25, 45)]
+  public void audienceIsLessSureAtHigherLevels(int level, int terendah, int tertinggi) {
+    mulai();
+    for (int i = 0; i < 200; i++) {
+      int[] suara = AskAudiencePanel.hitungSuara(level);
+      Assert.Equal(100, suara.Sum());
+      Assert.True(suara.Min() >= 0);
+      Assert.InRange(suara["ABCD".IndexOf(Millionaire.jawabanBenar)], terendah, tertinggi);
+    }
+  }
+
+  [Fact]
+  public void passShowsThePrizeAndYesEndsTheRound() {
+    mulai();
+    jalan(benar(), "wait 2");
+    Assert.Contains("white Stop and take home $ 100?", jalan("click pass_button"));
+    Assert.DoesNotContain("white Stop and take home $ 100?", jalan("click No"));
+    Assert.Contains("sound: audioKlikJawaban", jalan(benar()));
+    Assert.Contains("scene: game over", jalan("click pass_button", "click Yes"));
+  }
+
+  [Fact]
+  public void escapeAsksToLeaveAndYesQuits() {
+    mulai("Indonesia");
+    Assert.Contains("white Keluar dari permainan?", jalan("press Escape"));
+    Assert.DoesNotContain("white Keluar dari permainan?", jalan("click Tidak"));
+    Assert.Contains("quit", jalan("press Escape", "click Ya"));
+  }
+
+  [Fact]
+  public void restartSaysWhyAndPlayAgainStartsANewRound() {
+    mulai();
+    jalan(benar(), "wait 2", "click bantuan_phones");
+    Assert.Contains("white Wrong answer!", jalan(salah(), "wait 1"));
+    string[] baru = jalan("click Play again", "wait 0.1");
+    Assert.Contains("white How many days are in a week?", baru);
+    Assert.Contains("yellow $ 0", baru);
+    Assert.Contains("sound: audioHelpPhone", jalan("click bantuan_phones"));
+    Assert.Contains("white Time is up!", jalan("wait 32"));
   }
 }
