@@ -80,7 +80,7 @@ public class Contoh {
       Player.frame();
     }
     else if (kata[0] == "wait") {
-      for (float detik = 0; detik < float.Parse(kata[1], CultureInfo.InvariantCulture) && !Player.ended; detik += Time.deltaTime) {
+      for (float detik = float.Parse(kata[1], CultureInfo.InvariantCulture); detik > 0 && !Player.ended; detik -= Time.deltaTime) {
         Player.frame();
       }
     }
