@@ -74,10 +74,10 @@ public class Millionaire : MonoBehaviour {
 
   void OnGUI() {
     GUIScale.ResizeGUI();
-    if (!isPaused) {
-      // OnGUI runs once per GUI event, usually a layout and a repaint pass each frame, so each
-      // call takes half a frame's time.
-      timer -= Time.deltaTime / 2;
+    if (!isPaused && Event.current.type == EventType.Repaint) {
+      // OnGUI runs once per GUI event, and a frame has one repaint, so only that call takes the
+      // frame's time.
+      timer -= Time.deltaTime;
     }
 
     // This repeats on every call while the timer sits at zero; timeIsUp guards its own sound so it

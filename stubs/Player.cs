@@ -22,8 +22,8 @@ namespace UnityEngine {
     }
 
     // One frame: Start once on each new script, Update, the due coroutines that were waiting before
-    // Update, and OnGUI twice, a layout and a repaint pass. Input lasts one frame; a scene asked for
-    // loads at the end.
+    // Update, and OnGUI once per GUI event: the click or key, if any, then layout and repaint. Input
+    // lasts one frame; a scene asked for loads at the end.
     public static void frame() {
       Time.time += Time.deltaTime;
       List<MonoBehaviour> scripts = new List<MonoBehaviour>();
@@ -50,7 +50,12 @@ namespace UnityEngine {
           resume(c.routine);
         }
       }
-      for (int pass = 0; pass < 2; pass++) {
+      List<EventType> events = new List<EventType> { EventType.Layout, EventType.Repaint };
+      if (Input.mouseUp || Input.keyDown != KeyCode.None) {
+        events.Insert(0, Input.mouseUp ? EventType.MouseUp : EventType.KeyDown);
+      }
+      foreach (EventType type in events) {
+        Event.current = new Event { type = type };
         GUI.drawn.Clear();
         foreach (MonoBehaviour s in scripts) {
           send(s, "OnGUI");

@@ -64,6 +64,12 @@ namespace UnityEngine {
   public enum FontStyle { Normal, Bold }
   public enum KeyCode { None, Escape }
   public enum TouchPhase { Began, Ended }
+  public enum EventType { MouseUp, KeyDown, Layout, Repaint }
+
+  public class Event {
+    public static Event current;
+    public EventType type;
+  }
 
   public class GUIStyleState {
     public Color textColor;
