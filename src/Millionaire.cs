@@ -390,15 +390,14 @@ public class Millionaire : MonoBehaviour {
   }
 
   void enableClick(bool enabled) {
-    for (int i = 0; i < 4; i++) {
+    for (int i = 0; i < availableAnswer.Length; i++) {
       // The letters A to D build object names such as "jawab_A"; enabling them also restores
       // choices removed by the fifty aid.
-      char[] jawab = availableAnswer.ToCharArray();
       if (enabled) {
-        GameObject.Find("jawab_" + jawab[i]).GetComponent<BoxCollider2D>().enabled = true;
+        GameObject.Find("jawab_" + availableAnswer[i]).GetComponent<BoxCollider2D>().enabled = true;
       }
       else {
-        GameObject.Find("jawab_" + jawab[i]).GetComponent<BoxCollider2D>().enabled = false;
+        GameObject.Find("jawab_" + availableAnswer[i]).GetComponent<BoxCollider2D>().enabled = false;
       }
     }
   }
@@ -406,7 +405,7 @@ public class Millionaire : MonoBehaviour {
   void enableBantuan(bool enabled) {
     // Names are built as "bantuan_" plus the aid, matching the object names that tampilkanBantuan
     // receives.
-    for (int i = 0; i < 3; i++) {
+    for (int i = 0; i < bantuan.Length; i++) {
       if (enabled) {
         GameObject.Find("bantuan_" + bantuan[i]).GetComponent<PolygonCollider2D>().enabled = true;
       }
@@ -417,10 +416,9 @@ public class Millionaire : MonoBehaviour {
   }
 
   void resetJawaban() {
-    char[] jawab = availableAnswer.ToCharArray();
-    for (int i = 0; i < 4; i++) {
-      GameObject.Find("lock_" + jawab[i]).GetComponent<SpriteRenderer>().enabled = false;
-      GameObject.Find("correct_" + jawab[i]).GetComponent<SpriteRenderer>().enabled = false;
+    for (int i = 0; i < availableAnswer.Length; i++) {
+      GameObject.Find("lock_" + availableAnswer[i]).GetComponent<SpriteRenderer>().enabled = false;
+      GameObject.Find("correct_" + availableAnswer[i]).GetComponent<SpriteRenderer>().enabled = false;
     }
   }
 
