@@ -145,7 +145,7 @@ public class Millionaire : MonoBehaviour {
     currentCashStyle.normal.textColor = Color.yellow;
     GUI.Label(new Rect(1050, -100, 200, 300), DialogDictionary.currency + " " + currentCash, currentCashStyle);
 
-    int variSpasi = 55;
+    int posisiY = 55;
     // Drawn from the top prize down, 35 pixels apart, so index 14 sits at y 55 and index 0 at y
     // 545.
     for (int i = (cash.Length - 1); i >= 0; i--) {
@@ -170,8 +170,8 @@ public class Millionaire : MonoBehaviour {
         currentCashStyle.fontStyle = FontStyle.Normal;
       }
       currentCashStyle.fontSize = 25;
-      GUI.Label(new Rect(1050, variSpasi, 200, 300), DialogDictionary.currency + " " + cash[i], currentCashStyle);
-      variSpasi += 35;
+      GUI.Label(new Rect(1050, posisiY, 200, 300), DialogDictionary.currency + " " + cash[i], currentCashStyle);
+      posisiY += 35;
     }
 
     currentCashStyle.normal.textColor = Color.white;
@@ -269,19 +269,19 @@ public class Millionaire : MonoBehaviour {
       GameObject.Find("disable_fifty").GetComponent<SpriteRenderer>().enabled = true;
       // This local array shadows the displayed choices, which are reached through this.jawaban.
       string[] jawaban = { "A", "B", "C", "D" };
-      int kerusak = 0;
+      int jumlahDihapus = 0;
       // Starting at zero means A is never the first choice removed; the check then keeps the
       // second removal different from the first.
       int previousI = 0;
       // There are always at least three letters other than the answer key, so two distinct
       // removals can always be found.
-      while (kerusak < 2) {
+      while (jumlahDihapus < 2) {
         int i = Random.Range(0, jawaban.Length);
         if (!jawaban[i].Equals(jawabanBenar) && i != previousI) {
           this.jawaban[i] = "";
           GameObject.Find("jawab_" + jawaban[i]).GetComponent<BoxCollider2D>().enabled = false;
           previousI = i;
-          kerusak++;
+          jumlahDihapus++;
         }
       }
     }
